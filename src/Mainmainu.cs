@@ -59,20 +59,19 @@ public class Mainmainu : MonoBehaviour {
             PlayerPrefs.SetInt("Sound1", 1);
         }
 
-        // The music button and music mute here follow "Sound", not the "Sound1" key that music()
-        // toggles.
-        if (PlayerPrefs.GetInt("Sound") == 0)
+        // The music button and music mute follow "Sound1", the key that music() toggles; the sound
+        // button follows "Sound".
+        if (PlayerPrefs.GetInt("Sound1") == 0)
         {
             musicbtn.GetComponent<Image>().sprite = musicOff;
-            SoundBtn.GetComponent<Image>().sprite = SoundOff;
             bgmusic.mute = true;
         }
         else
         {
-            SoundBtn.GetComponent<Image>().sprite = SoundOn;
             musicbtn.GetComponent<Image>().sprite = musicOn;
             bgmusic.mute = false;
         }
+        SoundBtn.GetComponent<Image>().sprite = PlayerPrefs.GetInt("Sound") == 0 ? SoundOff : SoundOn;
         if (!PlayerPrefs.HasKey("LevelsCompleted"))
         {
             // Without a saved value, progress starts at 5.
@@ -199,8 +198,7 @@ public class Mainmainu : MonoBehaviour {
 
     public void RewardedVideo()
     {
-       
-
+        AdsManager.Instance.ShowUnityRewardedAdd();
     }
 
     /// <summary>

@@ -16,6 +16,12 @@ static class Game
         Time.timeScale = 1;
         GameManager.isNext = false;
         Scenes.Register();
+        Open(scene);
+    }
+
+    // Loads the scene and runs its first frame, keeping what was saved.
+    public static void Open(int scene)
+    {
         SceneManager.LoadScene(scene);
         PlayerLoop.RunFrame(0.1f);
     }
