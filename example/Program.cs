@@ -42,6 +42,10 @@ while ((line = Console.ReadLine()) != null)
         case "door":
             UnityEngine.Object.Destroy(game.doors[Mainmainu.currentLevel - 1]);
             break;
+        case "open":
+            // A button that the scene wires to a panel's SetActive(true), such as Guide1.
+            UnityEngine.Object.FindObjectOfType<Canvas>().transform.FindChild(arg).gameObject.SetActive(true);
+            break;
         default:
             Scenes.Script.SendMessage(words[0], int.TryParse(arg, out int n) ? n : arg);
             break;

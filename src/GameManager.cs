@@ -284,6 +284,7 @@ public class GameManager : MonoBehaviour {
     }
     void FailPanal()
     {
+        isLevelFailed = true;
 
         AndroidJavaClass ajc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject ajo = ajc.GetStatic<AndroidJavaObject>("currentActivity");
