@@ -25,10 +25,11 @@ public class ScrollingUVs : MonoBehaviour
     void LateUpdate()
 
     {
-
-
-
-      
-
+        uvOffset += (uvAnimationRate * Time.deltaTime);
+        GetComponent<Renderer>().materials[materialIndex].SetTextureOffset(textureName, uvOffset);
+        if (ScrollBump)
+        {
+            GetComponent<Renderer>().materials[materialIndex].SetTextureOffset(bumpName, uvOffset);
+        }
     }
 }
