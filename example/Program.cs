@@ -34,10 +34,10 @@ while ((line = Console.ReadLine()) != null)
             game.score += int.Parse(arg);
             break;
         case "enter":
-            Zone(game).SendMessage("OnTriggerEnter", Scenes.Player);
+            Scenes.Zone.SendMessage("OnTriggerEnter", Scenes.Player);
             break;
         case "exit":
-            Zone(game).SendMessage("OnTriggerExit", Scenes.Player);
+            Scenes.Zone.SendMessage("OnTriggerExit", Scenes.Player);
             break;
         case "door":
             UnityEngine.Object.Destroy(game.doors[Mainmainu.currentLevel - 1]);
@@ -53,8 +53,6 @@ while ((line = Console.ReadLine()) != null)
     PlayerLoop.RunFrame(0.1f);
     Status();
 }
-
-static GameObject Zone(GameManager game) => game.levels.transform.GetChild(Mainmainu.currentLevel - 1).FindChild("Zone").gameObject;
 
 static void Status()
 {
@@ -73,7 +71,7 @@ static void Status()
     if (game)
     {
         parts.Add($"marker {game.doors[5].activeSelf} {game.doors[5].transform.position}");
-        parts.Add("zone " + Zone(game).activeSelf);
+        parts.Add("zone " + Scenes.Zone.activeSelf);
         parts.Add("offset " + Scenes.Water.GetTextureOffset("_MainTex"));
     }
     Console.WriteLine("> " + string.Join(" | ", parts));

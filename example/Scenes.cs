@@ -10,6 +10,9 @@ public static class Scenes
     public static Collider Player;
     public static Material Water;
 
+    // The slow-motion zone of the level being played.
+    public static GameObject Zone => Script.GetComponent<GameManager>().levels.transform.GetChild(Mainmainu.currentLevel - 1).FindChild("Zone").gameObject;
+
     public static void Register() => PlayerLoop.scenes = new System.Action[] { Loading, Menu, Gameplay };
 
     static GameObject Make(string name, GameObject parent = null, bool active = true)

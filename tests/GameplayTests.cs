@@ -12,8 +12,6 @@ public class GameplayTests
         return GameManager.instance;
     }
 
-    static GameObject Zone(GameManager game) => game.levels.transform.GetChild(Mainmainu.currentLevel - 1).FindChild("Zone").gameObject;
-
     [Fact]
     public void LevelSetsUpItsTargetGuideAndSpawn()
     {
@@ -46,8 +44,8 @@ public class GameplayTests
         Assert.True(game.doors[1].GetComponent<MapMarker>().enabled);
         Assert.Equal(game.doors[1].transform.position, game.doors[5].transform.position);
         game.start();
-        Zone(game).SendMessage("OnTriggerEnter", Scenes.Player);
-        Zone(game).SendMessage("OnTriggerExit", Scenes.Player);
+        Scenes.Zone.SendMessage("OnTriggerEnter", Scenes.Player);
+        Scenes.Zone.SendMessage("OnTriggerExit", Scenes.Player);
         Object.Destroy(game.doors[1]);
         Game.Wait(0.1);
         Assert.True(game.instractionpanal3.activeSelf);
@@ -132,7 +130,7 @@ public class GameplayTests
     public void ZoneSlowsTimeOnceForThePlayer()
     {
         GameManager game = Play(1);
-        GameObject zone = Zone(game);
+        GameObject zone = Scenes.Zone;
         zone.SendMessage("OnTriggerEnter", new GameObject("Rock").AddComponent<BoxCollider>());
         zone.SendMessage("OnTriggerExit", new GameObject("Rock").AddComponent<BoxCollider>());
         Assert.Equal(1, Time.timeScale);
