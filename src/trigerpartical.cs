@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class trigerpartical : MonoBehaviour {
 
-    public trigerpartical() {
-    }
-
     private void OnTriggerEnter(Collider other) {
         // triger makes the slowdown fire only once per level. timeScale stays at 0.5 until
         // Restart, Resume, Home or next sets it back to 1.
