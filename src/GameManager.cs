@@ -301,13 +301,13 @@ public class GameManager : MonoBehaviour {
     /// </summary>
     void SoundManager()
     {
-        this.RFPSAS.AddRange(FindObjectsOfType<AudioSource>());
-        this.RFPSAS = this.RFPSAS.Distinct<AudioSource>().ToList<AudioSource>();
-        this.RFPSAS = this.RFPSAS.Where<AudioSource>(item => item != null).ToList<AudioSource>();
+        RFPSAS.AddRange(FindObjectsOfType<AudioSource>());
+        RFPSAS = RFPSAS.Distinct().ToList();
+        RFPSAS = RFPSAS.Where(item => item != null).ToList();
         if (PlayerPrefs.GetInt("Sound") == 0)
         {
 
-            foreach (AudioSource audioSource in this.RFPSAS)
+            foreach (AudioSource audioSource in RFPSAS)
             {
 
                 audioSource.mute = true;
@@ -315,7 +315,7 @@ public class GameManager : MonoBehaviour {
         }
         else
         {
-            foreach (AudioSource audioSource in this.RFPSAS)
+            foreach (AudioSource audioSource in RFPSAS)
             {
 
                 audioSource.mute = false;
